@@ -23,6 +23,8 @@ private Vector2 movement = new Vector2 (0, 0);
 	float laserPowerup=0f;
 	float graceTime=0;
 	public bool pauseTime=false;
+	// The spawner places no ground lower than y = -7, so below this the player has fallen into a gap.
+	float groundLine = -9f;
 	public int[] itemArray;
 	public int itemCount=0;
 	public float isStorm=-60f;
@@ -290,6 +292,9 @@ public float speedX = 6;
 	void FixedUpdate()
 	{
 
+		if (transform.position.y < groundLine) {
+			pauseTime = true;
+		}
 		grounded = Physics2D.OverlapCircle (groundCheck.position, groundRadius, whatIsGround);
 			if (grounded) {
 				graceTime = 1;
