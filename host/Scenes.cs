@@ -87,7 +87,8 @@ public static class Scenes
 
         var player = Body(Make("JILLIONAIRE_0", new Vector3(-4, -3.8f, 0), "Player"), 1, 2.4f, false, 8);
         player.AddComponent<AudioSource>();
-        var feet = Make("groundCheck", new Vector3(-4, -5f, 0));
+        // The feet sit just inside the player's bottom, so the check reaches only a little below it.
+        var feet = Make("groundCheck", new Vector3(-4, -4.7f, 0));
         feet.transform.parent = player.transform;
         var keeper = Make("scoreKeeper", new Vector3(0, 0, 0)).AddComponent<scoreText>();
         keeper.Player = player;

@@ -56,7 +56,7 @@ public class MenuTests
         Play.Start("auth", account);
         EngineHost.Frame();
         Assert.Equal("text LOADING..", Assert.Single(EngineHost.Drawn));
-        while (EngineHost.Drawn.Contains("text LOADING..")) EngineHost.Frame();
+        Assert.True(Play.Until(() => !EngineHost.Drawn.Contains("text LOADING.."), 3));
         Assert.InRange(EngineHost.time, 1.5f, 3.05f);
         Assert.Equal("text " + text, Assert.Single(EngineHost.Drawn));
 
@@ -78,11 +78,7 @@ public class MenuTests
         Assert.NotEqual(0, Play.Find<Transform>("titlepizza").eulerAngles.x);
 
         bool boltDrawn = false;
-        for (int i = 0; i < 60 * 20 && GameObject.Find("pizza(Clone)") == null; i++) {
-            EngineHost.Frame();
-            boltDrawn |= EngineHost.Drawn.Any(d => d.StartsWith("line "));
-        }
-        Assert.True(boltDrawn);
+        Assert.True(Play.Until(() => (boltDrawn |= EngineHost.Drawn.Any(d => d.StartsWith("line "))) && GameObject.Find("pizza(Clone)") != null, 20));
         // The strike ends on the ground strip's centre and leaves a pizza a unit above it.
         Assert.Equal(-4.5f, GameObject.Find("pizza(Clone)").transform.position.y, 3);
     }

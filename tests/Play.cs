@@ -23,6 +23,13 @@ static class Play
         for (int i = 0; i < count; i++) EngineHost.Frame();
     }
 
+    // Runs frames until the condition holds or the seconds run out; tells whether it held.
+    public static bool Until(System.Func<bool> done, float seconds)
+    {
+        for (int i = 0; i < seconds * 60 && !done(); i++) EngineHost.Frame();
+        return done();
+    }
+
     public static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
     public static PlayerScript Runner => Find<PlayerScript>("JILLIONAIRE_0");
     public static Rigidbody2D Body => Find<Rigidbody2D>("JILLIONAIRE_0");
@@ -38,11 +45,23 @@ static class Play
         return Object.Instantiate(Find<SpawnScript>("spawner").objItem[index], at, Quaternion.identity);
     }
 
-    // A finger down on the screen (centre by default) for one frame, then lifted.
+    // Only the longest ground, so a run without taps outlasts the test.
+    public static void NoGaps()
+    {
+        var spawner = Find<SpawnScript>("spawner");
+        spawner.objGround = Enumerable.Repeat(spawner.objGround[3], 4).ToArray();
+    }
+
+    // A finger goes down on the screen (centre by default) and is held.
     public static void Tap(float x = 400, float y = 240)
     {
         EngineHost.TouchDown(x, y);
         EngineHost.Frame();
+    }
+
+    public static void Release()
+    {
         EngineHost.TouchUp();
+        EngineHost.Frame();
     }
 }

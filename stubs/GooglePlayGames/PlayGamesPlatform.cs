@@ -1,6 +1,6 @@
 // Stand-in for the games-services plug-in's platform. Sign-in succeeds only when the device has an
-// account (the host's --account NAME); reports answer true only while signed in, and each is kept
-// in Lines and printed.
+// account (the host's --account NAME); reports answer true only while signed in, and each one, made
+// or refused, is kept in Lines and printed.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -27,18 +27,20 @@ namespace GooglePlayGames
         public void Authenticate(System.Action<bool> callback) => callback(IsAuthenticated());
 
         public void ReportProgress(string achievementID, double progress, System.Action<bool> callback)
-        {
-            if (IsAuthenticated()) Print("achievement " + achievementID + " " + progress);
-            callback(IsAuthenticated());
-        }
+            => Report("achievement " + achievementID + " " + progress, callback);
 
         public void ReportScore(long score, string board, System.Action<bool> callback)
         {
             if (IsAuthenticated()) {
                 if (!boards.ContainsKey(board)) boards[board] = new List<long>();
                 boards[board].Add(score);
-                Print("leaderboard " + board + " " + score);
             }
+            Report("leaderboard " + board + " " + score, callback);
+        }
+
+        void Report(string line, System.Action<bool> callback)
+        {
+            Print(IsAuthenticated() ? line : line + " refused: not signed in");
             callback(IsAuthenticated());
         }
 
