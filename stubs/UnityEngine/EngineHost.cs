@@ -66,7 +66,8 @@ namespace UnityEngine
                 Physics2D.Step(FixedTime);
             }
             deltaTime = FrameTime;
-            foreach (var due in invokes.Where(i => i.due <= time).OrderBy(i => i.due).ToList()) {
+            // Half a frame of slack, so float rounding never lets two calls made a frame apart fall due together.
+            foreach (var due in invokes.Where(i => i.due <= time + FrameTime / 2).OrderBy(i => i.due).ToList()) {
                 invokes.Remove(due);
                 if (due.behaviour) Call(due.behaviour, due.method);
             }
