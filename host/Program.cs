@@ -58,10 +58,13 @@ public static class Program
 
     static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
-    // Textures in the order drawn on one line, then each text and line.
+    // The texture names that the last frame drew, in order.
+    public static string Textures() => string.Join(" ", EngineHost.Drawn.Where(d => d.StartsWith("texture ")).Select(d => d.Substring(8)));
+
+    // Textures on one line, then each text and line.
     static void Show()
     {
-        System.Console.WriteLine("textures: " + string.Join(" ", EngineHost.Drawn.Where(d => d.StartsWith("texture ")).Select(d => d.Substring(8))));
+        System.Console.WriteLine("textures: " + Textures());
         foreach (var drawn in EngineHost.Drawn.Where(d => !d.StartsWith("texture "))) System.Console.WriteLine(drawn);
     }
 }

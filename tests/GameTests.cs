@@ -27,13 +27,11 @@ public class GameTests
         Play.Start("1");
         Play.NoGaps();
         var first = GameObject.Find("ground3(Clone)");
-        Play.Frames(2);
-        float x = first.transform.position.x;
         EngineHost.Run(2.5f);
         Assert.False(first);
         Assert.True(EngineHost.Live().Count(o => o.tag == "ground") >= 2);
         var item = EngineHost.Live().First(o => o.GetComponent<MoveScript>() && o.tag != "ground" && o.name != "rocket");
-        x = item.transform.position.x;
+        float x = item.transform.position.x;
         Play.Frames(6);
         Assert.True(item.transform.position.x < x);
     }

@@ -35,7 +35,7 @@ static class Play
     public static Rigidbody2D Body => Find<Rigidbody2D>("JILLIONAIRE_0");
     public static int Bonus => Find<scoreText>("scoreKeeper").bonus;
     public static int Count(string name) => EngineHost.Live().Count(o => o.name == name);
-    public static string Textures => string.Join(" ", EngineHost.Drawn.Where(d => d.StartsWith("texture ")).Select(d => d.Substring(8)));
+    public static string Textures => Program.Textures();
 
     // Puts a copy of the spawner's item (0 pizza, 1 drink, 2 raino, 3 lasero, 4 lightningo) at the
     // player plus an offset.
