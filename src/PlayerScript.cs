@@ -125,6 +125,7 @@ public float speedX = 6;
 		if (coll.gameObject.tag == "drink") {
 			Destroy (coll.gameObject);
 			Counter = Counter + 3;
+			objScoreKeeper.GetComponent<scoreText>().bonus = Counter;
 			// One drink takes off as much speed as 40 pizzas add (40 * 0.04 = 1.6).
 			speedX -= 1.6f;
 			Instantiate (objDrinkPoints, this.transform.position, Quaternion.identity);
@@ -331,6 +332,9 @@ public float speedX = 6;
 			jumping=2;
 			
 			CheckPoints(PlayerPrefs.GetInt ("totalJumps"));
+		}else{
+			// A tap that cannot jump now is dropped, not kept for the landing.
+			jumpDown=0;
 		}
 	}
 }

@@ -55,9 +55,8 @@ public class electronAI : MonoBehaviour {
             rY = Mathf.Cos(rTime);
             rTime += 0.1f;
             dir = new Vector2(rX * rRadius, rY * rRadius);
-            // The int argument is the ray's distance, not a layer mask, so the tag check below
-            // filters the hits.
-            RaycastHit2D hit = Physics2D.Raycast(new Vector2(transform.position.x, transform.position.y) + new Vector2(rX * 3, rY * 3), dir, (int)groundlayer);
+            // The ray reaches any distance and sees only the ground layer.
+            RaycastHit2D hit = Physics2D.Raycast(new Vector2(transform.position.x, transform.position.y) + new Vector2(rX * 3, rY * 3), dir, Mathf.Infinity, 1 << groundlayer);
             if (hit.collider != null) {
                 if (hit.collider.tag == "ground") {
                     rayStep = 1;

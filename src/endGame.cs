@@ -10,6 +10,7 @@ public class endGame : MonoBehaviour
     GameObject Player;
     int counter1;
     int item;
+    bool reloading;
 
     public GameObject objPizzaPoints; //star
     public GameObject objElectrons;
@@ -68,9 +69,10 @@ public class endGame : MonoBehaviour
                     GameObject NewObj = (GameObject)Instantiate(objElectrons, new Vector3(transform.position.x + Random.Range(0, 10) - 5, transform.position.y - 1, 7), Quaternion.identity);
                 }
             }
-            else
+            else if (!reloading)
             {
-                // Called every frame once drops finish, so several reloadGame calls can be queued.
+                // Queued once: Update keeps running until the menu loads.
+                reloading = true;
                 Invoke("reloadGame", 2);
             }
         }

@@ -9,8 +9,8 @@ public class speciallightning : MonoBehaviour
 	/// Angle in radians for the search ray, kept between 2 and 4. At 2 it points down-right, near
 	/// pi straight down, and at 4 down-left.
 	/// </summary>
-	private float rTime=Random.Range(2f,4f);
-	private LayerMask groundlayer = LayerMask.NameToLayer("ground");
+	private float rTime;
+	private LayerMask groundlayer;
 	private float targetDistance;
 	private Vector2 dir;
 	private int rayStep;
@@ -25,9 +25,15 @@ public class speciallightning : MonoBehaviour
 	private Color myColor;
 	public GameObject objPizza;
 	
+	// Set here, not in the field initializers: the engine forbids these calls while it constructs the object.
+	void Awake ()
+	{
+		rTime=Random.Range(2f,4f);
+		groundlayer = LayerMask.NameToLayer("ground");
+	}
+
 	//A Raycast is an invisible ray from a point towards a specified direction
 	//The raycast can detect if this beam hits another collider on it's path
-
 
 	void Update ()
 	{
@@ -64,7 +70,7 @@ public class speciallightning : MonoBehaviour
 			dir = new Vector2(rX * rRadius, rY * rRadius);
 			
 			// The ray starts 3 units out along dir, so it begins clear of the cloud.
-			RaycastHit2D flashDown = Physics2D.Raycast(new Vector2(transform.position.x,transform.position.y)+new Vector2(rX*3, rY*3) ,dir,(int)groundlayer);	
+			RaycastHit2D flashDown = Physics2D.Raycast(new Vector2(transform.position.x,transform.position.y)+new Vector2(rX*3, rY*3) ,dir,Mathf.Infinity,1 << groundlayer);	
 
 			//if there is a collision detected and the collision= ground 
 			if (flashDown.collider!= null && flashDown.collider.tag == "ground") 

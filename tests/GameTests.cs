@@ -128,6 +128,10 @@ public class GameTests
         EngineHost.Run(2);
         Assert.False(sound.isPlaying);
         Assert.Equal(.72f, light.intensity);
+
+        // A bolt high above the clouds still finds the ground, more than 8 units below.
+        Object.Instantiate(Play.Runner.lightningAIo, new Vector3(0, 12, 0), Quaternion.identity);
+        Assert.True(Play.Until(() => light.intensity != .72f, 1));
     }
 
     [Fact]

@@ -81,5 +81,12 @@ public class MenuTests
         Assert.True(Play.Until(() => (boltDrawn |= EngineHost.Drawn.Any(d => d.StartsWith("line "))) && GameObject.Find("pizza(Clone)") != null, 20));
         // The strike ends on the ground strip's centre and leaves a pizza a unit above it.
         Assert.Equal(-4.5f, GameObject.Find("pizza(Clone)").transform.position.y, 3);
+
+        // A bolt high above the strip still finds it, more than 8 units below.
+        Play.Start("menu");
+        var special = GameObject.Find("specialcloud");
+        special.SetActive(false);
+        Object.Instantiate(special.GetComponent<specialcloudai>().objElectrons, new Vector3(0, 12, 0), Quaternion.identity);
+        Assert.True(Play.Until(() => GameObject.Find("pizza(Clone)") != null, 1));
     }
 }

@@ -15,7 +15,7 @@ public class RuleTests
         Play.Frames(2);
         Assert.Equal(1, PlayerPrefs.GetInt("totalJumps"));
 
-        // Once the grace time has run out in the air, a tap waits for the ground.
+        // Once the grace time has run out in the air, a tap does nothing.
         Play.Start("1");
         Play.Frames(5);
         Play.Runner.transform.position += new Vector3(0, 3, 0);
@@ -43,7 +43,12 @@ public class RuleTests
         Play.Tap();
         Play.Frames(2);
         Assert.Equal(2, PlayerPrefs.GetInt("totalJumps"));
+        // That tap is spent: landing does not jump by itself, a new tap does.
         EngineHost.Run(1.5f);
+        Assert.Equal(2, PlayerPrefs.GetInt("totalJumps"));
+        Play.Release();
+        Play.Tap();
+        Play.Frames(2);
         Assert.Equal(3, PlayerPrefs.GetInt("totalJumps"));
     }
 

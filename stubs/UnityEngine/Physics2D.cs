@@ -18,13 +18,13 @@ namespace UnityEngine
 
         static List<Collider2D> Boxes() => EngineHost.Live().Select(o => o.GetComponent<Collider2D>()).Where(b => b != null).ToList();
 
-        // The nearest box that the ray crosses, within the distance.
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity)
+        // The nearest box on a layer of the mask that the ray crosses, within the distance.
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = -1)
         {
             var hit = new RaycastHit2D();
             float length = Vector2.Distance(direction, new Vector2(0, 0));
             var unit = direction * (1 / length);
-            foreach (var box in Boxes()) {
+            foreach (var box in Boxes().Where(b => (layerMask & (1 << b.gameObject.layer)) != 0)) {
                 var at = box.transform.position;
                 float near = 0, far = distance;
                 if (Slab(origin.x, unit.x, at.x, box.size.x, ref near, ref far) && Slab(origin.y, unit.y, at.y, box.size.y, ref near, ref far)) {
