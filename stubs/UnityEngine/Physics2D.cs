@@ -16,7 +16,8 @@ namespace UnityEngine
         const float Gravity = 9.81f, ContactGap = 0.01f;
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
-        static List<Collider2D> Boxes() => EngineHost.Live().Select(o => o.GetComponent<Collider2D>()).Where(b => b != null).ToList();
+        // The live boxes on a layer of the mask; all of them by default.
+        static List<Collider2D> Boxes(int layerMask = -1) => EngineHost.Live().Select(o => o.GetComponent<Collider2D>()).Where(b => b != null && (layerMask & (1 << b.gameObject.layer)) != 0).ToList();
 
         // The nearest box on a layer of the mask that the ray crosses, within the distance.
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = -1)
@@ -24,7 +25,7 @@ namespace UnityEngine
             var hit = new RaycastHit2D();
             float length = Vector2.Distance(direction, new Vector2(0, 0));
             var unit = direction * (1 / length);
-            foreach (var box in Boxes().Where(b => (layerMask & (1 << b.gameObject.layer)) != 0)) {
+            foreach (var box in Boxes(layerMask)) {
                 var at = box.transform.position;
                 float near = 0, far = distance;
                 if (Slab(origin.x, unit.x, at.x, box.size.x, ref near, ref far) && Slab(origin.y, unit.y, at.y, box.size.y, ref near, ref far)) {
@@ -38,7 +39,7 @@ namespace UnityEngine
         // The first box on a layer of the mask within the radius of the point.
         public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask)
         {
-            foreach (var box in Boxes().Where(b => (layerMask & (1 << b.gameObject.layer)) != 0)) {
+            foreach (var box in Boxes(layerMask)) {
                 var at = box.transform.position;
                 float dx = System.Math.Max(System.Math.Abs(point.x - at.x) - box.size.x / 2, 0);
                 float dy = System.Math.Max(System.Math.Abs(point.y - at.y) - box.size.y / 2, 0);
