@@ -66,7 +66,7 @@ public float speedX = 6;
 			if(!grounded){
 				if(transform.position.y > -4f){
 					for(int asdasd=0;asdasd<Random.Range(10,25);asdasd++){
-					GameObject i = Instantiate (objDebris, new Vector3 (transform.position.x + (Random.value * 2 - 1), transform.position.y-2.1f, 9), Quaternion.identity) as GameObject;
+					GameObject i = Instantiate (objDebris, new Vector3 (transform.position.x + (Random.value * 2 - 1), transform.position.y-2.1f, 9), Quaternion.identity);
 			
 					i.gameObject.GetComponent<Rigidbody2D>().gravityScale = (Random.value * 3);
 					i.gameObject.transform.Rotate(0, 0, Random.value * 360);

@@ -80,7 +80,7 @@ public class SpawnScript : MonoBehaviour {
         }
         
         //create new ground
-        GameObject NewObj = (GameObject)Instantiate(objGround[groundNum], new Vector3(transform.position.x, transform.position.y + yMod, 9), Quaternion.identity);
+        Instantiate(objGround[groundNum], new Vector3(transform.position.x, transform.position.y + yMod, 9), Quaternion.identity);
 
         //create tree or rock
         if ( Random.Range(0, 10) > 3 ) {
@@ -89,9 +89,9 @@ public class SpawnScript : MonoBehaviour {
             //tree or rock
             if (groundNum != 0) {
                 if (Random.Range(0, 10) > 4) {
-                    NewObj = (GameObject)Instantiate(objTree, new Vector3(transform.position.x + (xMod / 2), (transform.position.y + yMod) + 3.4f, 8), Quaternion.identity);
+                    Instantiate(objTree, new Vector3(transform.position.x + (xMod / 2), (transform.position.y + yMod) + 3.4f, 8), Quaternion.identity);
                 } else {
-                    NewObj = (GameObject)Instantiate(objRock, new Vector3(transform.position.x + (xMod / 2), (transform.position.y + yMod) + 1f, 8), Quaternion.identity);
+                    Instantiate(objRock, new Vector3(transform.position.x + (xMod / 2), (transform.position.y + yMod) + 1f, 8), Quaternion.identity);
                 }
             }
         }
@@ -103,23 +103,23 @@ public class SpawnScript : MonoBehaviour {
 
 
                 if (Random.Range(0, 10) > 5) {
-                    NewObj = (GameObject)Instantiate(objItem[0], new Vector3(transform.position.x + xMod, (transform.position.y + yMod2), 7), Quaternion.identity);
+                    Instantiate(objItem[0], new Vector3(transform.position.x + xMod, (transform.position.y + yMod2), 7), Quaternion.identity);
                 } else {
                         // The item at index 1 ignores yMod and is always placed at y = -6, 4 units
                         // further right.
-                        NewObj = (GameObject)Instantiate(objItem[1], new Vector3(transform.position.x + xMod + 4, -6, 7), Quaternion.identity);
+                        Instantiate(objItem[1], new Vector3(transform.position.x + xMod + 4, -6, 7), Quaternion.identity);
                 }
 
             if (countDistanceTotal > 10000) {
                 if (Random.Range(0, 10) > 5) {
-                    NewObj = (GameObject)Instantiate(objItem[2], new Vector3(transform.position.x + xMod, (transform.position.y + yMod2), 7), Quaternion.identity);
+                    Instantiate(objItem[2], new Vector3(transform.position.x + xMod, (transform.position.y + yMod2), 7), Quaternion.identity);
                 }
                 if (Random.Range(0, 10) > 7 && countDistanceTotal > 20000) {
-                    NewObj = (GameObject)Instantiate(objItem[3], new Vector3(transform.position.x + xMod, (transform.position.y + yMod2), 7), Quaternion.identity);
+                    Instantiate(objItem[3], new Vector3(transform.position.x + xMod, (transform.position.y + yMod2), 7), Quaternion.identity);
                 }
                 // Range 0-19 < 6 gives a 6 in 20 chance once past 50000.
                 if (Random.Range(0, 20) < 6 && countDistanceTotal > 50000) {
-                    NewObj = (GameObject)Instantiate(objItem[4], new Vector3(transform.position.x + xMod, (transform.position.y + yMod2), 7), Quaternion.identity);
+                    Instantiate(objItem[4], new Vector3(transform.position.x + xMod, (transform.position.y + yMod2), 7), Quaternion.identity);
                 }
             }
 

@@ -48,9 +48,9 @@ public class cloudAI : MonoBehaviour {
             // fixed at 1-3.
             for(int i = 0; i < Random.Range(1,4); i++) {
             Vector3 objectPos = new Vector3(transform.position.x + (Random.Range(0f, 3f) - 1.5f), transform.position.y + (Random.Range(0f, 1f) - .5f), transform.position.z);
-                GameObject NewObj = (GameObject)Instantiate(objRain, objectPos, Quaternion.identity);
+                Instantiate(objRain, objectPos, Quaternion.identity);
                 objectPos = new Vector3(transform.position.x + (Random.Range(0f, 3f) - 1.5f), transform.position.y + (Random.Range(0f, 1f) - .5f), 7);
-                GameObject cloudElement = Instantiate(objPizza, objectPos, Quaternion.identity) as GameObject;
+                GameObject cloudElement = Instantiate(objPizza, objectPos, Quaternion.identity);
                 // High gravity makes the spawned item fall fast out of the cloud.
                 cloudElement.gameObject.GetComponent<Rigidbody2D>().gravityScale = 10;
             }
@@ -65,12 +65,12 @@ public class cloudAI : MonoBehaviour {
             if (Random.Range(0, 60) < 2)
             {
                 Vector3 objectPos = new Vector3(transform.position.x + (Random.Range(0f, 3f) - 1.5f), transform.position.y + (Random.Range(0f, 1f) - .5f), transform.position.z);
-                GameObject NewObj = (GameObject)Instantiate(objRain, objectPos, Quaternion.identity);
+                Instantiate(objRain, objectPos, Quaternion.identity);
             }
             //lightning
             if (Random.Range(0, 425) < 2)
             {
-                GameObject NewObj = (GameObject)Instantiate(objElectrons, new Vector3(transform.position.x - Random.Range(1f, 2f), transform.position.y - .5f, transform.position.z), Quaternion.identity);
+                Instantiate(objElectrons, new Vector3(transform.position.x - Random.Range(1f, 2f), transform.position.y - .5f, transform.position.z), Quaternion.identity);
             }
 
         }

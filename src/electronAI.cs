@@ -80,7 +80,7 @@ public class electronAI : MonoBehaviour {
                 if (UnityEngine.Random.Range(0, 4) > 1) {
                     // Half the time copies this bolt at the current point, so the strike branches;
                     // the copies start over at their own step 0.
-                    GameObject NewObj = (GameObject)Instantiate(gameObject, new Vector3(rayPosition.x, rayPosition.y, 0), Quaternion.identity);
+                    Instantiate(gameObject, new Vector3(rayPosition.x, rayPosition.y, 0), Quaternion.identity);
                 }
                 rayStep = rayStep + 1;
                 // Each step jumps to a random point inside the box between here and the target, so
@@ -113,7 +113,7 @@ public class electronAI : MonoBehaviour {
      Random.Range(0.1f, 0.3f), false);
                 }
 
-                GameObject NewObj = (GameObject)Instantiate(objPizza, new Vector3(rayPositionNew.x, rayPositionNew.y + 1,7), Quaternion.identity);
+                Instantiate(objPizza, new Vector3(rayPositionNew.x, rayPositionNew.y + 1,7), Quaternion.identity);
                 // -1 stops both branches above and starts the cleanup countdown.
                 rayStep = -1;
 

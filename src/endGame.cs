@@ -61,12 +61,12 @@ public class endGame : MonoBehaviour
                 {
                     counter1++;
                     item = Player.gameObject.GetComponent<PlayerScript>().itemArray[counter1] - 1;
-                    GameObject NewObj = (GameObject)Instantiate(objItem[0], new Vector3(transform.position.x + Random.Range(0, 10) - 5, transform.position.y, 7), Quaternion.identity);
+                    GameObject NewObj = Instantiate(objItem[0], new Vector3(transform.position.x + Random.Range(0, 10) - 5, transform.position.y, 7), Quaternion.identity);
                     NewObj.GetComponent<Rigidbody2D>().gravityScale = 5;
                 }
                 if (Random.Range(0, 35) == 1)
                 {
-                    GameObject NewObj = (GameObject)Instantiate(objElectrons, new Vector3(transform.position.x + Random.Range(0, 10) - 5, transform.position.y - 1, 7), Quaternion.identity);
+                    Instantiate(objElectrons, new Vector3(transform.position.x + Random.Range(0, 10) - 5, transform.position.y - 1, 7), Quaternion.identity);
                 }
             }
             else if (!reloading)
