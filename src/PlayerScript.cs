@@ -65,11 +65,11 @@ public float speedX = 6;
 			// Debris is thrown only when landing from the air above y = -4.
 			if(!grounded){
 				if(transform.position.y > -4f){
-					for(int asdasd=0;asdasd<Random.Range(10,25);asdasd++){
-					GameObject i = Instantiate (objDebris, new Vector3 (transform.position.x + (Random.value * 2 - 1), transform.position.y-2.1f, 9), Quaternion.identity);
+					for(int i=0;i<Random.Range(10,25);i++){
+					GameObject debris = Instantiate (objDebris, new Vector3 (transform.position.x + (Random.value * 2 - 1), transform.position.y-2.1f, 9), Quaternion.identity);
 			
-					i.gameObject.GetComponent<Rigidbody2D>().gravityScale = (Random.value * 3);
-					i.gameObject.transform.Rotate(0, 0, Random.value * 360);
+					debris.gameObject.GetComponent<Rigidbody2D>().gravityScale = (Random.value * 3);
+					debris.gameObject.transform.Rotate(0, 0, Random.value * 360);
 					}
 				}
 			}
@@ -185,15 +185,15 @@ public float speedX = 6;
 		if (laserPowerup >0) {
 			
 			Color rCol = new Color(0, 0, 0);
-			bool RandBool = (Random.value > 0.5f);
+			bool secondary = (Random.value > 0.5f);
 			
-			float Comp1 = Random.value;
-			int Comp2 = Random.Range(0, 3);
-			rCol[Comp2] = Comp1;
+			float value = Random.value;
+			int index = Random.Range(0, 3);
+			rCol[index] = value;
 			// One channel is random, one is 1 and one is 0, which gives a vivid colour every
 			// frame.
-			rCol[(Comp2 + (RandBool ? 1 : 2)) % 3] = 1;
-			rCol[(Comp2 + (RandBool ? 2 : 1)) % 3] = 0;
+			rCol[(index + (secondary ? 1 : 2)) % 3] = 1;
+			rCol[(index + (secondary ? 2 : 1)) % 3] = 0;
 			
 			
 			
@@ -245,46 +245,46 @@ public float speedX = 6;
 			}
 		}
 		
-		void CheckPizzaSoda(int xxx, bool isPizza){
+		void CheckPizzaSoda(int total, bool isPizza){
 			if(isPizza){
-				if(xxx==1000){
+				if(total==1000){
 					CollectAchievement ("YOUR_ACHIEVEMENT_ID_1", 100);
 				}
 				
-				if(xxx==10000){
+				if(total==10000){
 					CollectAchievement ("YOUR_ACHIEVEMENT_ID_2", 100);
 				}
 			}else{
-				if(xxx==100){
+				if(total==100){
 					CollectAchievement ("YOUR_ACHIEVEMENT_ID_3", 100);
 				}
 				
-				if(xxx==1000){
+				if(total==1000){
 					CollectAchievement ("YOUR_ACHIEVEMENT_ID_4", 100);
 				}
 			}
 			}
 			
-			void CheckPoints(int xxx){
+			void CheckJumps(int total){
 				if (GooglePlayGames.PlayGamesPlatform.Instance.IsAuthenticated ()) {
 
-				if(xxx==100){
+				if(total==100){
 					CollectAchievement ("YOUR_ACHIEVEMENT_ID_5", 100);
 				}
 
-				if(xxx==1000){
+				if(total==1000){
 					CollectAchievement ("YOUR_ACHIEVEMENT_ID_6", 100);
 				}
 				
-				if(xxx==10000){
+				if(total==10000){
 					CollectAchievement ("YOUR_ACHIEVEMENT_ID_7", 100);
 				}
 
-				if(xxx==100000){
+				if(total==100000){
 					CollectAchievement ("YOUR_ACHIEVEMENT_ID_8", 100);
 				}
 
-				if(xxx==1000000){
+				if(total==1000000){
 					CollectAchievement ("YOUR_ACHIEVEMENT_ID_9", 100);
 				}
 				
@@ -321,7 +321,7 @@ public float speedX = 6;
 			jumping=1;
 			
 			
-			CheckPoints(PlayerPrefs.GetInt ("totalJumps"));
+			CheckJumps(PlayerPrefs.GetInt ("totalJumps"));
 		}else if (jumpDown>0 && jumping == 1) {
 				jumpDown=0;
 			GetComponent<Rigidbody2D>().velocity = new Vector2( speedX, speed.y);
@@ -331,7 +331,7 @@ public float speedX = 6;
 			
 			jumping=2;
 			
-			CheckPoints(PlayerPrefs.GetInt ("totalJumps"));
+			CheckJumps(PlayerPrefs.GetInt ("totalJumps"));
 		}else{
 			// A tap that cannot jump now is dropped, not kept for the landing.
 			jumpDown=0;

@@ -31,14 +31,14 @@ public class collectLaser : MonoBehaviour
         if (Player.gameObject.GetComponent<PlayerScript>().pauseTime)
         {
             // Builds a bright random color: one channel random, one at 1, one at 0, the order
-            // chosen by j and negate.
+            // chosen by index and secondary.
             Color c = new Color(0, 0, 0);
-            bool negate = Random.value > 0.5f;
+            bool secondary = Random.value > 0.5f;
             float value = Random.value;
-            int j = Random.Range(0, 3);
-            c[(j)] = value;
-            c[(j + (negate ? 1 : 2)) % 3] = 1;
-            c[(j + (negate ? 2 : 1)) % 3] = 0f;
+            int index = Random.Range(0, 3);
+            c[(index)] = value;
+            c[(index + (secondary ? 1 : 2)) % 3] = 1;
+            c[(index + (secondary ? 2 : 1)) % 3] = 0f;
 
             laserPowerup -= 10 * Time.deltaTime;
             rRadius = 1;

@@ -31,15 +31,15 @@ public class logIn : MonoBehaviour {
                 authd = 1;
                 // Failure waits 7 s instead of 3 so the longer failure message can be read before
                 // the game continues.
-                Invoke("gotoMenu", 3f); //goto menu after this time
+                Invoke("gotoGame", 3f); //goto game after this time
             } else {
                 authd = 2;
-                Invoke("gotoMenu", 7f); //goto menu after this time
+                Invoke("gotoGame", 7f); //goto game after this time
             }
         });
 
     }
-    void gotoMenu() { 
+    void gotoGame() { 
         Application.LoadLevel("1");
     }
 

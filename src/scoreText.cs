@@ -126,33 +126,33 @@ public class scoreText : MonoBehaviour
 		}
 	} // collect achievement
 	
-	void CheckPoints(int xxx)
+	void CheckPoints(int score)
 	{
 
 		// The counter walks the milestones in order, and each one fires once per object. Because
 		// each check sees the counter the previous one just raised, one call can unlock several
 		// milestones. For example, 3500 unlocks 1000, 2000 and 3000.
-		if (xxx>999 && achievementPointCount==0)
+		if (score>999 && achievementPointCount==0)
 		{
 			CollectAchievement("ACHIEVEMENT_ID_1000", 100.0f);
 			achievementPointCount++;
 		}
-		if (xxx>1999 && achievementPointCount==1)
+		if (score>1999 && achievementPointCount==1)
 		{
 			CollectAchievement("ACHIEVEMENT_ID_2000", 100.0f);
 			achievementPointCount++;
 		}
-		if (xxx>2999 && achievementPointCount==2)
+		if (score>2999 && achievementPointCount==2)
 		{
 			CollectAchievement("ACHIEVEMENT_ID_3000", 100.0f);
 			achievementPointCount++;
 		}
-		if (xxx>4999 && achievementPointCount==3)
+		if (score>4999 && achievementPointCount==3)
 		{
 			CollectAchievement("ACHIEVEMENT_ID_5000", 100.0f);
 			achievementPointCount++;
 		}
-		if (xxx>9999 && achievementPointCount==4)
+		if (score>9999 && achievementPointCount==4)
 		{
 			CollectAchievement("ACHIEVEMENT_ID_10000", 100.0f);
 			achievementPointCount++;
