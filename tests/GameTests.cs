@@ -3,7 +3,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6 to 17: a run in scene "1".
+// A run in scene "1".
 public class GameTests
 {
     [Fact]
@@ -142,7 +142,7 @@ public class GameTests
         Play.Frames(10);
         Assert.NotEqual(180, rocket.eulerAngles.z);
         var at = rocket.position;
-        Play.Tap((at.x / 10 + 1) * 400, (at.y / 6 + 1) * 240);
+        Play.Tap((at.x / Camera.HalfWidth + 1) * Screen.width / 2, (at.y / Camera.HalfHeight + 1) * Screen.height / 2);
         Play.Frames(1);
         Assert.Null(GameObject.Find("rocket"));
     }

@@ -3,7 +3,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 5: the menu, its buttons and the sign-in splash.
+// The menu, its buttons and the sign-in splash.
 public class MenuTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-// The rules that the jobs rest on: jumps, the score keeper, the storm and the sign-in gate.
+// The rules that the game rests on: jumps, the score keeper, the storm and the sign-in gate.
 public class RuleTests
 {
     [Fact]

@@ -109,7 +109,7 @@ namespace UnityEngine
             set => angles = new Vector3(Wrap(value.x), Wrap(value.y), Wrap(value.z));
         }
 
-        // Turns are summed as angles about each axis, in either space: no job reads a composed turn.
+        // Turns are summed as angles about each axis, in either space: no script reads a composed turn.
         public void Rotate(Vector3 eulers, Space relativeTo = Space.Self) => eulerAngles = angles + eulers;
         public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle));
 
