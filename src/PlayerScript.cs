@@ -313,7 +313,6 @@ public float speedX = 6;
 		// A first jump is allowed on the ground or briefly after leaving it: graceTime drops from
 		// 1 at 10 per second, about 0.1 s.
 		if ((grounded || graceTime > 0) && jumpDown>0) {
-				jumpDown=0;
 			GetComponent<Rigidbody2D>().velocity = new Vector2( speedX, speed.y);
 			gameObject.GetComponent<AudioSource> ().Play ();
 			PlayerPrefs.SetInt ("totalJumps", PlayerPrefs.GetInt ("totalJumps") + 1);
@@ -323,7 +322,6 @@ public float speedX = 6;
 			
 			CheckJumps(PlayerPrefs.GetInt ("totalJumps"));
 		}else if (jumpDown>0 && jumping == 1) {
-				jumpDown=0;
 			GetComponent<Rigidbody2D>().velocity = new Vector2( speedX, speed.y);
 			gameObject.GetComponent<AudioSource> ().Play ();
 	
@@ -332,9 +330,9 @@ public float speedX = 6;
 			jumping=2;
 			
 			CheckJumps(PlayerPrefs.GetInt ("totalJumps"));
-		}else{
-			// A tap that cannot jump now is dropped, not kept for the landing.
-			jumpDown=0;
 		}
+		// Taps are spent in the step they are made: one that cannot jump now is dropped, not kept
+		// for the landing.
+		jumpDown=0;
 	}
 }
